@@ -1,0 +1,1 @@
+<%@ WebHandler Class="DorveLia.DallaTra.WebUI.BZM.IpHandler" %>
