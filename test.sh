@@ -35,6 +35,7 @@ check "visitor inside a range" "$(curl -s "$url/Ip.ashx" -H 'X-Forwarded-For: 19
     '*<ip>192.168.1.20</ip><location>国家： 局域网 地区：私有地址</location><os>Windows XP</os>*<language>zh-CN</language>*'
 check "visitor outside every range" "$(curl -s "$url/Ip.ashx" -H 'X-Forwarded-For: 203.0.113.9' -A '')" \
     '*<ip>203.0.113.9</ip><location></location><os>未知</os>*'
+check "visitor on Linux, browser version 98" "$(curl -s "$url/Ip.ashx" -A 'Mozilla/5.0 (X11; Linux x86_64) Chrome/98.0.4758.102')" '*<os>Linux</os>*'
 
 [ $fail = 0 ] || cat "$log"
 echo "$pass passed, $fail failed"

@@ -69,11 +69,11 @@ namespace DorveLia.DallaTra.WebUI.BZM
             {
                 osName = "Windows Me";
             }
-            else if (mContext.Request.UserAgent.Contains("98"))
+            else if (mContext.Request.UserAgent.Contains("Windows 98") || mContext.Request.UserAgent.Contains("Win98"))
             {
                 osName = "Windows 98";
             }
-            else if (mContext.Request.UserAgent.Contains("95"))
+            else if (mContext.Request.UserAgent.Contains("Windows 95") || mContext.Request.UserAgent.Contains("Win95"))
             {
                 osName = "Windows 95";
             }
